@@ -115,6 +115,9 @@ namespace EvteLix
 
 				EvteLix.SplashScreen.SetMessageString( "Check out website for new add-ons and updates to CraftyToolbox" );
 
+				// Lets the splash handle its pending window messages, so the last string shows too
+				Application.DoEvents();
+
 				if (File.Exists(ProgramName))
 				{
 					// A new GUID per launch gives each run its own mutex name, so this launcher
