@@ -5,19 +5,25 @@
 
 static Display *display = 0;
 
+// Opens the display named in DISPLAY on first use
+static Display *GetDisplay( void )
+{
+	if( 0 == display )
+	{
+		display = XOpenDisplay( 0 );
+	}
+	return display;
+}
+
 // Under Mono a control's handle is an inner X window inside an outer one of the same size; the
 // outer one is the window that hangs in Mono's hidden top-level window. Returns the parent of
-// the window (0 on failure), opening the display named in DISPLAY on first use.
+// the window (0 on failure).
 static Window GetParentWindow( Window window )
 {
 	Window root, parent, *children;
 	unsigned int count;
 
-	if( 0 == display )
-	{
-		display = XOpenDisplay( 0 );
-	}
-	if( 0 == display || !XQueryTree( display, window, &root, &parent, &children, &count ) )
+	if( 0 == GetDisplay() || !XQueryTree( display, window, &root, &parent, &children, &count ) )
 	{
 		return 0;
 	}
@@ -31,11 +37,7 @@ static Window GetParentWindow( Window window )
 // The root window of the display
 unsigned long GetDesktopWindow( void )
 {
-	if( 0 == display )
-	{
-		display = XOpenDisplay( 0 );
-	}
-	return display ? DefaultRootWindow( display ) : 0;
+	return GetDisplay() ? DefaultRootWindow( display ) : 0;
 }
 
 // Moves the outer window of the child onto the new parent at the same place, and returns its
