@@ -150,7 +150,7 @@ namespace EvteLix
 					} while( applicationMutexObj == null );
 
 					// Block until the process is starting.
-					if (applicationMutexObj.WaitOne( 20000 ))
+					if (applicationMutexObj != null && applicationMutexObj.WaitOne( 20000 ))
 					{
 					}
 					else

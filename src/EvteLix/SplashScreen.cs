@@ -126,6 +126,11 @@ namespace EvteLix
 		/// <seealso cref="Control"/>
 		protected override void Dispose( bool disposing )
 		{
+			if( disposing )
+			{
+				// Delete the text format
+				m_stringFormat.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
@@ -299,6 +304,9 @@ namespace EvteLix
 
 							// Delete the brush.
 							sb.Dispose();
+
+							// Delete the font.
+							f.Dispose();
 						}
 						
 						// Check for backing paper heading string
@@ -328,6 +336,9 @@ namespace EvteLix
 
 							// Delete the brush.
 							sb.Dispose();
+
+							// Delete the font.
+							f.Dispose();
 						}
 		
 						// Check for pyramager  string
@@ -357,6 +368,9 @@ namespace EvteLix
 
 							// Delete the brush.
 							sb.Dispose();
+
+							// Delete the font.
+							f.Dispose();
 						}
 
 						// The headings use Verdana 12, and the status lines beneath them use
@@ -389,6 +403,9 @@ namespace EvteLix
 
 							// Delete the brush.
 							sb.Dispose();
+
+							// Delete the font.
+							f.Dispose();
 						}
 
 						// Check for add on string
@@ -418,6 +435,9 @@ namespace EvteLix
 
 							// Delete the brush.
 							sb.Dispose();
+
+							// Delete the font.
+							f.Dispose();
 						}
 						
 						// Check for web string
@@ -580,10 +600,10 @@ namespace EvteLix
 			System.Drawing.Rectangle r = System.Windows.Forms.SystemInformation.WorkingArea;
 
 			// Calculate the left edge
-			int nLeft = (r.Width - Width) / 2;
+			int nLeft = r.Left + (r.Width - Width) / 2;
 
 			// Calculate the top edge
-			int nTop = (r.Height - Height) / 2;
+			int nTop = r.Top + (r.Height - Height) / 2;
 
 			// Set the location
 			Location = new Point( nLeft, nTop );
