@@ -730,23 +730,23 @@ namespace EvteLix
 		/// <summary>
 		/// Set the web string
 		/// </summary>
-		/// <param name="Web">The web string</param>
+		/// <param name="web">The web string</param>
 		/// <seealso cref="SplashScreen.SetMessageString"/>
-		static public void SetWebString( string Web )
+		static public void SetWebString( string web )
 		{
 			// Set up the string
-			Instance.WebString = Web;
+			Instance.WebString = web;
 		}
 
 		/// <summary>
 		/// Set the message string
 		/// </summary>
-		/// <param name="Mess">The message string</param>
+		/// <param name="message">The message string</param>
 		/// <seealso cref="SplashScreen.SetWebString"/>
-		static public void SetMessageString( string Mess )
+		static public void SetMessageString( string message )
 		{
 			// Set up the string
-			Instance.MessageString = Mess;
+			Instance.MessageString = message;
 		}
 		
 		public static void SetBackgroundImageold( System.Drawing.Image image )
