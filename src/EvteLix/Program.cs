@@ -18,7 +18,7 @@ namespace EvteLix
 			// This is set before any text is assigned, because the web, message and commentary
 			// strings are measured and drawn with the control's own Font, not a fixed Verdana
 			// font.
-			EvteLix.SplashScreen.Instance.Font  = new Font( "Verdana", 8.0f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(  0 ) ) );
+			EvteLix.SplashScreen.Instance.Font  = new Font( "Verdana", 8.0f, FontStyle.Regular, GraphicsUnit.Point, 0 );
 
 			// The image is set before BeginDisplay because setting it resizes the window to the
 			// image and re-centres it.

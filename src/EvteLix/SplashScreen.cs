@@ -281,7 +281,7 @@ namespace EvteLix
 						if( BackingPaperString != System.String.Empty )
 						{
 							// Prepare the font
-							Font f =  new Font( "Verdana", 8.0f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(  0 ) ) );
+							Font f =  new Font( "Verdana", 8.0f, FontStyle.Regular, GraphicsUnit.Point, 0 );
 
 							// Calculate the size of the string
 							SizeF sz = g.MeasureString( BackingPaperString, f, this.ClientRectangle.Width, m_stringFormat );
@@ -292,7 +292,7 @@ namespace EvteLix
 							// Create position of the text
 							RectangleF rc = new RectangleF(
 								this.ClientRectangle.Left + 42, 
-								this.ClientRectangle.Top + + 165,
+								this.ClientRectangle.Top + 165,
 								sz.Width,
 								sz.Height );
 
@@ -313,7 +313,7 @@ namespace EvteLix
 						if( BackingPaperHeadingString != System.String.Empty )
 						{
 							// Prepare the font
-							Font f =  new Font( "Verdana", 12.0f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(  0 ) ) );
+							Font f =  new Font( "Verdana", 12.0f, FontStyle.Regular, GraphicsUnit.Point, 0 );
 
 							// Calculate the size of the string
 							SizeF sz = g.MeasureString( BackingPaperHeadingString, f, this.ClientRectangle.Width, m_stringFormat );
@@ -345,7 +345,7 @@ namespace EvteLix
 						if( PyramagerString != System.String.Empty )
 						{
 							// Prepare the font
-							Font f =  new Font( "Verdana", 8.0f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(  0 ) ) );
+							Font f =  new Font( "Verdana", 8.0f, FontStyle.Regular, GraphicsUnit.Point, 0 );
 
 							// Calculate the size of the string
 							SizeF sz = g.MeasureString( PyramagerString, f, this.ClientRectangle.Width, m_stringFormat );
@@ -380,7 +380,7 @@ namespace EvteLix
 						if( PyramagerHeadingString != System.String.Empty )
 						{
 							// Prepare the font
-							Font f =  new Font( "Verdana", 12.0f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(  0 ) ) );
+							Font f =  new Font( "Verdana", 12.0f, FontStyle.Regular, GraphicsUnit.Point, 0 );
 
 							// Calculate the size of the string
 							SizeF sz = g.MeasureString( PyramagerHeadingString, f, this.ClientRectangle.Width, m_stringFormat );
@@ -412,7 +412,7 @@ namespace EvteLix
 						if( AddOnString != System.String.Empty )
 						{
 							// Prepare the font
-							Font f =  new Font( "Verdana", 8.0f, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(  0 ) ) );
+							Font f =  new Font( "Verdana", 8.0f, FontStyle.Regular, GraphicsUnit.Point, 0 );
 
 							// Calculate the size of the string
 							SizeF sz = g.MeasureString( AddOnString, f, this.ClientRectangle.Width, m_stringFormat );
