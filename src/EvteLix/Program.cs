@@ -126,7 +126,7 @@ namespace EvteLix
 					// mutex with that name once it is running.
 					string applicationMutex = System.Guid.NewGuid().ToString();
 
-					System.Diagnostics.Process p = System.Diagnostics.Process.Start( ProgramName, "/mutex" + applicationMutex );
+					System.Diagnostics.Process.Start( ProgramName, "/mutex" + applicationMutex );
 
 					DateTime start = DateTime.Now;
 
